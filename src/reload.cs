@@ -1,0 +1,64 @@
+using UnityEngine;
+using System.Collections;
+
+public class reload : MonoBehaviour {
+
+	public GameObject logo;
+	public float i;
+
+	
+	private delegate void MultiDelegate();
+	MultiDelegate myMultiDelegate = null;
+
+
+	void OnEnable()
+	{
+		logo.SetActive (false);
+		// After i seconds the coroutine disables this object, which runs OnDisable and shows the
+		// logo again.
+		StartCoroutine (abcd ());
+
+          // Drops enabobj added by an earlier OnDisable so it is not called twice.
+          if (myMultiDelegate != null)
+         {
+            myMultiDelegate -= new MultiDelegate(enabobj);
+         }
+            Debug.Log("Deleted in delegates.");
+		
+	}
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+    public void enabobj()
+    {
+       
+            Debug.Log("Inside the function.");
+            logo.SetActive(true);
+        
+    }
+	// Update is called once per frame
+	void Update () {
+
+	}
+
+	void OnDisable()
+	{
+		Debug.Log("Added in delegates.");
+             myMultiDelegate += new MultiDelegate(enabobj);
+         if (myMultiDelegate != null)
+         {
+            myMultiDelegate();
+         }
+          
+		Debug.Log("Called.");
+	}
+
+	IEnumerator abcd()
+	{
+		// i is in seconds of scaled time, set in the Inspector.
+		yield return new WaitForSeconds (i);
+		gameObject.SetActive (false);
+	}
+}
