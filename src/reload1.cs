@@ -9,6 +9,7 @@ public class reload1 : MonoBehaviour {
 
     void OnEnable()
     {
+        StartCoroutine(abcd());
         Debug.Log("Deleted in delegates.");
 
     }
