@@ -19,13 +19,13 @@ public class ClickOrTapToExplode
 
 	private void Update()
 	{
-		foreach ( Touch toutch in Input.touches ) {
-			if ( toutch.phase != TouchPhase.Began ) {
+		foreach ( Touch touch in Input.touches ) {
+			if ( touch.phase != TouchPhase.Began ) {
 				continue;
 			}
 			
 			RaycastHit hit;
-			if ( !Physics.Raycast( Camera.main.ScreenPointToRay( toutch.position ), out hit ) ) {
+			if ( !Physics.Raycast( Camera.main.ScreenPointToRay( touch.position ), out hit ) ) {
 				continue;
 			}
 			
