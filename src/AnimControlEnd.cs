@@ -25,12 +25,12 @@ public class AnimControlEnd : MonoBehaviour {
 	/// first.
 	/// </summary>
 	public void onEnd(){
-		StartCoroutine(abcd1());
+		StartCoroutine(ReloadLater());
 
 
 	}
 
-	IEnumerator abcd1(){
+	IEnumerator ReloadLater(){
 		yield return new WaitForSeconds(5);
 		Application.LoadLevel (Application.loadedLevel);
 	}

@@ -9,7 +9,7 @@ public class FireWorkSoundEnable : MonoBehaviour {
 	/// Each activation plays the sound 1 second later; deactivating sooner cancels it.
 	/// </summary>
 	void OnEnable () {
-		StartCoroutine(abcd());
+		StartCoroutine(PlaySoundLater());
 		
 	}
 	
@@ -25,7 +25,7 @@ public class FireWorkSoundEnable : MonoBehaviour {
 		
 	}
 	
-	IEnumerator abcd(){
+	IEnumerator PlaySoundLater(){
 		yield return new WaitForSeconds(1);
 		sound.GetComponent<AudioSource>().Play ();
 	}

@@ -16,7 +16,7 @@ public class reload : MonoBehaviour {
 		logo.SetActive (false);
 		// After i seconds the coroutine disables this object, which runs OnDisable and shows the
 		// logo again.
-		StartCoroutine (abcd ());
+		StartCoroutine (DeactivateLater ());
 
           // Drops enabobj added by an earlier OnDisable so it is not called twice.
           if (myMultiDelegate != null)
@@ -55,7 +55,7 @@ public class reload : MonoBehaviour {
 		Debug.Log("Called.");
 	}
 
-	IEnumerator abcd()
+	IEnumerator DeactivateLater()
 	{
 		// i is in seconds of scaled time, set in the Inspector.
 		yield return new WaitForSeconds (i);

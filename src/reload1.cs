@@ -9,7 +9,7 @@ public class reload1 : MonoBehaviour {
 
     void OnEnable()
     {
-        StartCoroutine(abcd());
+        StartCoroutine(DeactivateLater());
         Debug.Log("Deleted in delegates.");
 
     }
@@ -35,7 +35,7 @@ public class reload1 : MonoBehaviour {
         Application.LoadLevel(Application.loadedLevel);
     }
 
-    IEnumerator abcd()
+    IEnumerator DeactivateLater()
     {
         yield return new WaitForSeconds(2.5f);
         gameObject.SetActive(false);
