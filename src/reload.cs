@@ -21,7 +21,7 @@ public class reload : MonoBehaviour {
           // Drops enabobj added by an earlier OnDisable so it is not called twice.
           if (myMultiDelegate != null)
          {
-            myMultiDelegate -= new MultiDelegate(enabobj);
+            myMultiDelegate -= enabobj;
          }
             Debug.Log("Deleted in delegates.");
 		
@@ -46,7 +46,7 @@ public class reload : MonoBehaviour {
 	void OnDisable()
 	{
 		Debug.Log("Added in delegates.");
-             myMultiDelegate += new MultiDelegate(enabobj);
+             myMultiDelegate += enabobj;
          if (myMultiDelegate != null)
          {
             myMultiDelegate();
